@@ -11,7 +11,7 @@ public class LeaderBoardSC : Singleton<LeaderBoardSC> {
 
 		long myScore = MyStatusSC.myLevel;
 		//Export to GooglePlay
-		Social.ReportScore(myScore, "YOUR_LEADERBOARD_ID", (bool success) => {
+		Social.ReportScore(myScore, GPGSIds.leaderboard_highest_level, (bool success) => {
 			if (success){
 				print ("successfully reported");
 			}else{
@@ -19,7 +19,7 @@ public class LeaderBoardSC : Singleton<LeaderBoardSC> {
 			}
 		});
 
-		((PlayGamesPlatform)(Social.Active)).ShowLeaderboardUI("YOUR_LEADERBOARD_ID"); // Show Result
+		((PlayGamesPlatform)(Social.Active)).ShowLeaderboardUI(GPGSIds.leaderboard_highest_level); // Show Result
 
 	}
 
@@ -54,25 +54,25 @@ public class LeaderBoardSC : Singleton<LeaderBoardSC> {
 
 	public void ReportAchievementScore(){
 		if(MyStatusSC.myLevel > 9){
-			SubmitAchievementProgress("YOUR_ACHIEVEMENT_ID_1");
+			SubmitAchievementProgress(GPGSIds.achievement_level_10);
 		}
 		if(MyStatusSC.myLevel > 19){
-			SubmitAchievementProgress("YOUR_ACHIEVEMENT_ID_2");
+			SubmitAchievementProgress(GPGSIds.achievement_level_20);
 		}
 		if(MyStatusSC.myLevel > 29){
-			SubmitAchievementProgress("YOUR_ACHIEVEMENT_ID_3");
+			SubmitAchievementProgress(GPGSIds.achievement_level_30);
 		}
 		if(MyStatusSC.myLevel > 39){
-			SubmitAchievementProgress("YOUR_ACHIEVEMENT_ID_4");
+			SubmitAchievementProgress(GPGSIds.achievement_level_40);
 		}
 		if(MyStatusSC.fieldLevel > 10){
-			SubmitAchievementProgress("YOUR_ACHIEVEMENT_ID_5");
+			SubmitAchievementProgress(GPGSIds.achievement_field_level_11);
 		}
 		if(MyStatusSC.fieldLevel > 20){
-			SubmitAchievementProgress("YOUR_ACHIEVEMENT_ID_6");
+			SubmitAchievementProgress(GPGSIds.achievement_field_level_21);
 		}
 		if(MyStatusSC.fieldLevel > 30){
-			SubmitAchievementProgress("YOUR_ACHIEVEMENT_ID_7");
+			SubmitAchievementProgress(GPGSIds.achievement_field_level_31);
 		}
 
 

@@ -414,7 +414,7 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 		Destroy(skill3Attack, 2.1f);
 		if( !isFever && !isPowerUp)
 		{
-			feverPoint = feverPoint + 10f;
+			feverPoint = feverPoint + 30f;
 		}
 	}
 	public void shakeSkill03()
@@ -993,8 +993,8 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 			}
 		}
 
-		// Fever starts at 100 points. Gains are +1 per hero attack, +10 for skills 1 and 3 and +20
-		// for skill 2, and no points are added during fever or power-up. Example: with no skills
+		// Fever starts at 100 points. Gains are +1 per hero attack, +10 for skill 1, +20 for skill 2
+		// and +30 for skill 3, and no points are added during fever or power-up. Example: with no skills
 		// used, about 100 one-second hero attacks are needed.
 		feverBar.value = feverPoint / 100f;
 		if(feverPoint >= 100f)
