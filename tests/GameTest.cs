@@ -16,9 +16,9 @@ public abstract class GameTest : IDisposable
 {
     readonly string save = Path.GetTempFileName();
 
-    protected GameTest()
+    // What a new process starts with: the game keeps these across scenes, not in its save.
+    static void FreshProcess()
     {
-        // What a new process would start with: the game keeps these across scenes, not in its save.
         AutoStartSC.autoStart = false;
         MainSceneSC.isShowArcher = MainSceneSC.isShowSorcer = MainSceneSC.isShowBarbar = MainSceneSC.isShowTumnus = false;
         TimeManager.coolTimeFinish01 = TimeManager.coolTimeFinish02 = TimeManager.coolTimeFinish03 = TimeManager.coolTimeFinish04 = false;
@@ -36,6 +36,7 @@ public abstract class GameTest : IDisposable
     // Starts the game from the title with these saved ints (or floats); then into MainScene.
     protected void Begin(params (string key, object value)[] saved)
     {
+        FreshProcess();
         File.WriteAllLines(save, saved.Select(s => s.key + "\t" + (s.value is int ? "int" : "float") + "\t"
             + Convert.ToString(s.value, CultureInfo.InvariantCulture)));
         Program.Start(save);
@@ -91,6 +92,12 @@ public abstract class GameTest : IDisposable
 
     // A hero strong enough to kill each field monster with one hit clears the field.
     protected static readonly (string, object) Strong = ("MySTRString", 3000);
+
+    // The unlock notices of all four companions already seen.
+    protected static readonly (string, object)[] NoticesSeen =
+    {
+        ("GetArcherPopupIndexString", 1), ("GetSorceressPopupIndexString", 1), ("GetBarbarianPopupIndexString", 1), ("GetTumnusPopupIndexString", 1),
+    };
 
     protected static void ClearField()
     {
