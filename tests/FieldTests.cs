@@ -63,13 +63,17 @@ public class FieldTests : GameTest
         BeginInMain(Strong, ("FieldLevelString", 3));
         Do("MainSceneSC.loadplayscene");
         var maxHp = new Dictionary<int, float>();
+        var kind = new Dictionary<int, string>();
         WaitFor(() =>
         {
             maxHp[GamePlaySC.currentFloor] = Play.monsterMaxhp;
+            kind[GamePlaySC.currentFloor] = MonsterSpawner.GetInstance().monsters.name.Substring(0, 3);
             return GamePlaySC.isFieldClear;
         }, 90);
 
         Assert.Equal(new float[] { 95, 95, 95, 104, 104, 104, 113, 113, 113, 140 }, Enumerable.Range(1, 10).Select(f => maxHp[f]));
+        Assert.Equal("Sma Sma Sma Mid Mid Mid Big Big Big Bos", string.Join(" ", Enumerable.Range(1, 10).Select(f => kind[f])));
+        Assert.True(Shown("bossTimer"));
         Assert.Equal(3 * 20 + 3 * 30 + 3 * 50 + 100, MyStatusSC.myCoin);
         Assert.Equal(0, MyStatusSC.myKey);
     }
