@@ -46,7 +46,7 @@ namespace DG.Tweening
                 {
                     running.Remove(t);
                 }
-                else if (t.frame < Player.frame && Player.clock >= t.endsAt - 1e-6)
+                else if (t.frame < Player.frame && Player.Due(t.endsAt))
                 {
                     running.Remove(t);
                     t.target.rotation.eulerAngles = t.mode == RotateMode.WorldAxisAdd ? t.target.rotation.eulerAngles + t.endValue : t.endValue;

@@ -394,10 +394,10 @@ namespace UnityEngine
             foreach (var r in routines.ToList())
             {
                 if (r.owner == null || !r.owner.gameObject.activeInHierarchy) routines.Remove(r);
-                else if (r.frame < frame && clock >= r.resumeAt - 1e-6) Resume(r);
+                else if (r.frame < frame && Due(r.resumeAt)) Resume(r);
             }
             DG.Tweening.Tween.Advance();
-            foreach (var t in timedDestroys.Where(t => clock >= t.at - 1e-6).ToList())
+            foreach (var t in timedDestroys.Where(t => Due(t.at)).ToList())
             {
                 timedDestroys.Remove(t);
                 DestroyNow(t.obj);
@@ -420,9 +420,14 @@ namespace UnityEngine
             Step(seconds);
         }
 
-        static IEnumerable<Component> Running() =>
-            objects.Where(go => go.inScene && go.activeInHierarchy).SelectMany(go => go.components)
-                .Where(c => c.awoken && IsEnabled(c));
+        // The components of the scene's and the kept objects that are active.
+        static IEnumerable<Component> Live() =>
+            objects.Where(go => go.inScene && go.activeInHierarchy).SelectMany(go => go.components);
+
+        static IEnumerable<Component> Running() => Live().Where(c => c.awoken && IsEnabled(c));
+
+        // Whether the clock has reached a time, allowing for the rounding of summed frames.
+        internal static bool Due(double at) => clock >= at - 1e-6;
 
         static bool IsEnabled(Component c) => !(c is Behaviour b) || b.enabled;
 
@@ -557,9 +562,7 @@ namespace UnityEngine
             go.root.kept = true;
         }
 
-        internal static Object Find(Type type) =>
-            objects.Where(go => go.inScene && go.activeInHierarchy).SelectMany(go => go.components)
-                .FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
+        internal static Object Find(Type type) => Live().FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator steps)
         {

@@ -37,8 +37,13 @@ public abstract class GameTest : IDisposable
     protected void Begin(params (string key, object value)[] saved)
     {
         FreshProcess();
-        File.WriteAllLines(save, saved.Select(s => s.key + "\t" + (s.value is int ? "int" : "float") + "\t"
-            + Convert.ToString(s.value, CultureInfo.InvariantCulture)));
+        File.Delete(save);
+        Player.Reset(save);
+        foreach (var (key, value) in saved)
+        {
+            if (value is int i) PlayerPrefs.SetInt(key, i);
+            else PlayerPrefs.SetFloat(key, (float)value);
+        }
         Program.Start(save);
     }
 
