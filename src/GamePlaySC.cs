@@ -988,7 +988,6 @@ public class GamePlaySC : Singleton<GamePlaySC>
         Singleton<CameraShake>.GetInstance().shakeSkill01();
         Singleton<Mon001SC>.GetInstance().freezeAnim();
         checkSkill01Power();
-        checkSkill01Exp();
     }
 
     //스킬1 데미지 계산
@@ -996,6 +995,7 @@ public class GamePlaySC : Singleton<GamePlaySC>
     {
         Singleton<MyStatusSC>.GetInstance().checkSkill1Power();
         skill01Power = MyStatusSC.skill1Power;
+        checkSkill01Exp();
         skill01Decreasehp();
     }
 
@@ -1062,7 +1062,6 @@ public class GamePlaySC : Singleton<GamePlaySC>
         Singleton<CameraShake>.GetInstance().shakeSkill02();
         Singleton<Mon001SC>.GetInstance().freezeAnim();
         checkSkill02Power();
-        checkSkill02Exp();
     }
 
     //스킬2 데미지 계산
@@ -1070,6 +1069,7 @@ public class GamePlaySC : Singleton<GamePlaySC>
     {
         Singleton<MyStatusSC>.GetInstance().checkSkill2Power();
         skill02Power = MyStatusSC.skill2Power;
+        checkSkill02Exp();
         skill02Decreasehp();
     }
 
@@ -1145,7 +1145,6 @@ public class GamePlaySC : Singleton<GamePlaySC>
         Singleton<CameraShake>.GetInstance().shakeSkill03();
         Singleton<Mon001SC>.GetInstance().freezeAnim();
         checkSkill03Power();
-        checkSkill03Exp();
     }
 
     //스킬3 shake
@@ -1160,6 +1159,7 @@ public class GamePlaySC : Singleton<GamePlaySC>
     {
         Singleton<MyStatusSC>.GetInstance().checkSkill3Power();
         skill03Power = MyStatusSC.skill3Power;
+        checkSkill03Exp();
         skill03Decreasehp();
     }
 

@@ -154,12 +154,15 @@ public class FieldTests : GameTest
     [Fact]
     public void SkillsDamageTheMonsterThenWaitOutTheirCooldowns()
     {
-        BeginInMain(SkillsReady.Append(("FieldLevelString", 40)).ToArray());
+        BeginInMain(SkillsReady.Append(("FieldLevelString", 5)).ToArray());
         Do("MainSceneSC.loadplayscene", "wait 0.5");
         float hp = Play.monsterhp;
+        float exp = Play.currentExp;
 
         Do("GamePlaySC.useSkill1", "wait 0.4");
         Assert.True(Play.skill01Power > 0 && hp - Play.monsterhp >= Play.skill01Power);
+        // The first hit gives its own share of experience.
+        Assert.Equal(exp + Play.dropExp * (Play.skill01Power / Play.heroPower), Play.currentExp, 2);
         Do("wait 0.2");
         float fever = Play.feverPoint;
         Do("GamePlaySC.useSkill1");
