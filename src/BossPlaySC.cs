@@ -617,13 +617,12 @@ public class BossPlaySC : Singleton<BossPlaySC> {
             showQuitPopup();
         } else if (isQuitPopup) {
             hideQuitPopup();
+        } else if (isNoAdPopup) {
+            hideNoAdPopup();
         } else if (isAdPopup) {
             hideAdPopup();
         } else if(isPaymentPopup || isFailPopup) {
             loadMainScene();
-        }
-        else if(isNoAdPopup) {
-            hideNoAdPopup();
         }
     }
     #endregion
@@ -789,10 +788,10 @@ public class BossPlaySC : Singleton<BossPlaySC> {
                 isFever = false;
                 feverTimeLimit = 10f;
                 FeverThumb.SetActive(false);
-                SoundManager.GetInstance().stopHeartBeatSound();
-                // The tap button is shared by fever and power-up; it stays visible while either
-                // mode is still active.
+                // The tap button and the heartbeat are shared by fever and power-up; they stay on
+                // while either mode is still active.
                 if (!isPowerUp) {
+                    SoundManager.GetInstance().stopHeartBeatSound();
                     tapButton.SetActive(false);
                 }
             }
@@ -887,7 +886,9 @@ public class BossPlaySC : Singleton<BossPlaySC> {
                 isSkill04PlayTimeFinish = true;
                 s4TimeBar.SetActive(true);
                 feverBarObj.SetActive(true);
-                SoundManager.GetInstance().stopHeartBeatSound();
+                if (!isFever) {
+                    SoundManager.GetInstance().stopHeartBeatSound();
+                }
             }
         }
 
@@ -916,13 +917,12 @@ public class BossPlaySC : Singleton<BossPlaySC> {
                     showQuitPopup();
                 } else if (isQuitPopup) {
                     hideQuitPopup();
+                } else if (isNoAdPopup) {
+                    hideNoAdPopup();
                 } else if (isAdPopup) {
                     hideAdPopup();
                 } else if (isPaymentPopup || isFailPopup) {
                     loadMainScene();
-                }
-                else if(isNoAdPopup) {
-                    hideNoAdPopup();
                 }
             }
         }

@@ -527,11 +527,11 @@ public class GamePlaySC : Singleton<GamePlaySC>
                 isFever = false;
                 feverTimeLimit = 10f;
                 FeverThumb.SetActive(false);
-                Singleton<SoundManager>.GetInstance().stopHeartBeatSound();
-                // The tap button is shared with skill 4, so it is only hidden when neither mode is
-                // active.
+                // The tap button and the heartbeat are shared with skill 4, so they only stop when
+                // neither mode is active.
                 if (!isPowerUp)
                 {
+                    Singleton<SoundManager>.GetInstance().stopHeartBeatSound();
                     tapButton.SetActive(false);
                 } 
             }
@@ -686,7 +686,10 @@ public class GamePlaySC : Singleton<GamePlaySC>
                 isSkill04PlayTimeFinish = true;
                 s4TimeBar.SetActive(true);
                 feverBarObj.SetActive(true);
-                Singleton<SoundManager>.GetInstance().stopHeartBeatSound();
+                if (!isFever)
+                {
+                    Singleton<SoundManager>.GetInstance().stopHeartBeatSound();
+                }
             }
             
         } 
@@ -724,13 +727,13 @@ public class GamePlaySC : Singleton<GamePlaySC>
                     // saved the same way as on auto-quit.
                     loadMainScene();
                 }
-                else if (isAdPopup)
-                {
-                    hideAdPopup();
-                }
                 else if (isNoAdPopup)
                 {
                     hideNoAdPopup();
+                }
+                else if (isAdPopup)
+                {
+                    hideAdPopup();
                 }
             }
         }

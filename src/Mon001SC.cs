@@ -93,6 +93,7 @@ public class Mon001SC : Singleton<Mon001SC>
         if (GamePlaySC.dropKeyCount <= 0)
         {
             GamePlaySC.dropKeyCount = 23;
+            GamePlaySC.GetInstance().saveDropKeyCount();
             var dropKey = Instantiate(Resources.Load("Effect_GetKey"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
             Destroy(dropKey, 1.1f);
             MyStatusSC.GetInstance().addMyKey();

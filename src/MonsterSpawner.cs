@@ -209,8 +209,8 @@ public class MonsterSpawner : Singleton<MonsterSpawner>
 
             else
             {
-                // startspawn stays true here, so missionSucceed is called again on every frame
-                // after this.
+                // startspawn is cleared so missionSucceed runs once.
+                startspawn = false;
                 GamePlaySC.isFieldClear = true;
                 GamePlaySC.GetInstance().missionSucceed();
             }

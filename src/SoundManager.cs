@@ -165,15 +165,14 @@ public class SoundManager : Singleton<SoundManager>
     }
 
     /// <summary>
-    /// If sound was turned off while the heartbeat played, this is skipped and bgms keeps its zero
-    /// volume until EnableSound.
+    /// The heartbeat stops even while sound is off; bgms then keeps its zero volume until
+    /// EnableSound.
     /// </summary>
     public void stopHeartBeatSound()
     {
+        feverSound.Stop();
         if (isSoundOn)
         {
-            feverSound.Stop();
-
             bgms.volume = 0.5f;
         }
     }

@@ -773,8 +773,8 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 	public void testQuit()
 	{
 		// Back priority: open the quit popup only if no popup is up; otherwise close quit, then
-		// ad, then leave on payment or fail, then close the no-ad popup. This mirrors the Escape
-		// handling in Update.
+		// the no-ad popup (with the ad popup under it), then ad, then leave on payment or fail.
+		// This mirrors the Escape handling in Update.
 		if (isQuitPopup == false && isPaymentPopup == false && isFailPopup == false && isAdPopup == false && isNoAdPopup == false)
 		{
 			showQuitPopup();
@@ -783,6 +783,10 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 		{
 			hideQuitPopup();
 		}
+		else if(isNoAdPopup == true)
+		{
+			hideNoAdPopup();
+		}
 		else if(isAdPopup == true)
 		{
 			hideAdPopup();
@@ -790,10 +794,6 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 		else if(isPaymentPopup == true || isFailPopup == true)
 		{
 			loadMainScene();
-		}
-		else if(isNoAdPopup == true)
-		{
-			hideNoAdPopup();
 		}
 	}
 
@@ -1016,11 +1016,11 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 				isFever = false;
 				feverTimeLimit = 10f;
 				FeverThumb.SetActive(false);
-				Singleton<SoundManager>.GetInstance().stopHeartBeatSound();
-				// tapButton is shared by fever and power-up, so each one hides it only if the
-				// other is not still active.
+				// tapButton and the heartbeat are shared by fever and power-up, so each one stops
+				// them only if the other is not still active.
 				if(isPowerUp == false)
 				{
+					Singleton<SoundManager>.GetInstance().stopHeartBeatSound();
 					tapButton.SetActive (false);
 				}
 			}
@@ -1122,7 +1122,10 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 				isSkill04PlayTimeFinish = true;
 				s4TimeBar.SetActive(true);
 				feverBarObj.SetActive(true);
-				Singleton<SoundManager>.GetInstance().stopHeartBeatSound();
+				if(isFever == false)
+				{
+					Singleton<SoundManager>.GetInstance().stopHeartBeatSound();
+				}
 			}
 		}
 		// This runs every frame while the finished flag is set, which Start sets too. It keeps
@@ -1157,6 +1160,10 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 			{
 				hideQuitPopup();
 			}
+			else if(isNoAdPopup == true)
+			{
+				hideNoAdPopup();
+			}
 			else if(isAdPopup == true)
 			{
 				hideAdPopup();
@@ -1164,10 +1171,6 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 			else if(isPaymentPopup == true || isFailPopup == true)
 			{
 				loadMainScene();
-			}
-			else if(isNoAdPopup == true)
-			{
-				hideNoAdPopup();
 			}
 		}
 	}

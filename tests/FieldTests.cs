@@ -83,6 +83,9 @@ public class FieldTests : GameTest
     {
         BeginInMain(Strong, ("DropKeyCountString", 1));
         Do("MainSceneSC.loadplayscene");
+        WaitFor(() => MyStatusSC.myKey == 1, 20);
+        // The refilled count is saved with the key, so leaving now drops no early key next time.
+        Assert.Equal(23, PlayerPrefs.GetInt("DropKeyCountString"));
         WaitFor(() => GamePlaySC.currentFloor == 3, 20);
 
         Assert.Equal(1, MyStatusSC.myKey);
@@ -109,6 +112,10 @@ public class FieldTests : GameTest
         ClearField();
         Wait(0.2f);
         Assert.True(Shown("clearPopup") && Shown("quitButton"));
+        // The clear runs once: a popup put away afterwards stays away.
+        Object("clearPopup").SetActive(false);
+        Wait(0.1f);
+        Assert.False(Shown("clearPopup"));
 
         WaitFor(() => Player.sceneName == "MainScene", 3.1f);
         Wait(0.1f);
