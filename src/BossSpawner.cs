@@ -31,7 +31,7 @@ public class BossSpawner : Singleton<BossSpawner>
 	public void instantiateSmallMons()
 	{
 		// The new monster replaces the reference, so deleteMon only destroys the latest spawn.
-		monsters = Instantiate (smallMons[newRandomMon], spawnerPosition.transform.position, spawnerPosition.transform.rotation) as GameObject;
+		monsters = Instantiate (smallMons[newRandomMon], spawnerPosition.transform.position, spawnerPosition.transform.rotation);
 		
 		lastRandomMon = newRandomMon;
 		

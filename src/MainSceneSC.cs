@@ -570,12 +570,12 @@ public class MainSceneSC : Singleton<MainSceneSC>
         {
             Singleton<MyStatusSC>.GetInstance().addMyStr();
             // The effect is spawned at the origin and removed after 1.5 seconds.
-            GameObject strPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_StrUp"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject strPopup = Instantiate((GameObject)Resources.Load("Effect_StrUp"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(strPopup, 1.5f);
             Singleton<SoundManager>.GetInstance().MakeStrUpSound();
         } else
         {
-            GameObject noPointPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_NoStatPoint"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject noPointPopup = Instantiate((GameObject)Resources.Load("Effect_NoStatPoint"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(noPointPopup, 1.2f);
             Singleton<SoundManager>.GetInstance().MakeNoPointSound();
         }
@@ -587,13 +587,13 @@ public class MainSceneSC : Singleton<MainSceneSC>
         if (MyStatusSC.myStatPoint > 0)
         {
             Singleton<MyStatusSC>.GetInstance().addMyInt();
-            GameObject intPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_IntUp"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject intPopup = Instantiate((GameObject)Resources.Load("Effect_IntUp"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(intPopup, 1.5f);
             Singleton<SoundManager>.GetInstance().MakeIntUpSound();
         }
         else
         {
-            GameObject noPointPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_NoStatPoint"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject noPointPopup = Instantiate((GameObject)Resources.Load("Effect_NoStatPoint"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(noPointPopup, 1.2f);
             Singleton<SoundManager>.GetInstance().MakeNoPointSound();
         }
@@ -607,13 +607,13 @@ public class MainSceneSC : Singleton<MainSceneSC>
         if (MyStatusSC.mySkillPoint > 0)
         {
             Singleton<MyStatusSC>.GetInstance().addSkill1Level();
-            GameObject skillPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_SkillUp"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject skillPopup = Instantiate((GameObject)Resources.Load("Effect_SkillUp"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(skillPopup, 1.5f);
             Singleton<SoundManager>.GetInstance().MakeFriendUpSound();
         }
         else
         {
-            GameObject noSPPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_NoSP"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject noSPPopup = Instantiate((GameObject)Resources.Load("Effect_NoSP"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(noSPPopup, 1.2f);
             Singleton<SoundManager>.GetInstance().MakeNoPointSound();
         }
@@ -623,13 +623,13 @@ public class MainSceneSC : Singleton<MainSceneSC>
         if (MyStatusSC.mySkillPoint > 0)
         {
             Singleton<MyStatusSC>.GetInstance().addSkill2Level();
-            GameObject skillPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_SkillUp"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject skillPopup = Instantiate((GameObject)Resources.Load("Effect_SkillUp"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(skillPopup, 1.5f);
             Singleton<SoundManager>.GetInstance().MakeFriendUpSound();
         }
         else
         {
-            GameObject noSPPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_NoSP"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject noSPPopup = Instantiate((GameObject)Resources.Load("Effect_NoSP"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(noSPPopup, 1.2f);
             Singleton<SoundManager>.GetInstance().MakeNoPointSound();
         }
@@ -640,13 +640,13 @@ public class MainSceneSC : Singleton<MainSceneSC>
         if (MyStatusSC.mySkillPoint > 0)
         {
             Singleton<MyStatusSC>.GetInstance().addSkill3Level();
-            GameObject skillPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_SkillUp"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject skillPopup = Instantiate((GameObject)Resources.Load("Effect_SkillUp"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(skillPopup, 1.5f);
             Singleton<SoundManager>.GetInstance().MakeFriendUpSound();
         }
         else
         {
-            GameObject noSPPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_NoSP"), new Vector3(0, 0, 0), Quaternion.identity);
+            GameObject noSPPopup = Instantiate((GameObject)Resources.Load("Effect_NoSP"), new Vector3(0, 0, 0), Quaternion.identity);
             Destroy(noSPPopup, 1.2f);
             Singleton<SoundManager>.GetInstance().MakeNoPointSound();
         }
@@ -659,7 +659,7 @@ public class MainSceneSC : Singleton<MainSceneSC>
     {
         Singleton<MyStatusSC>.GetInstance().addArcherLevel();
         // The spawn position places the effect over this companion in the scene.
-        GameObject upPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_LevelUp"), new Vector3(1.15f, 0, -0.52f), Quaternion.identity);
+        GameObject upPopup = Instantiate((GameObject)Resources.Load("Effect_LevelUp"), new Vector3(1.15f, 0, -0.52f), Quaternion.identity);
         Destroy(upPopup, 1.5f);
         Singleton<SoundManager>.GetInstance().MakeFriendUpSound();
         
@@ -667,21 +667,21 @@ public class MainSceneSC : Singleton<MainSceneSC>
     public void tumnusLevelUp()
     {
         Singleton<MyStatusSC>.GetInstance().addTumnusLevel();
-        GameObject upPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_LevelUp"), new Vector3(0.62f, 0, -1.7f), Quaternion.identity);
+        GameObject upPopup = Instantiate((GameObject)Resources.Load("Effect_LevelUp"), new Vector3(0.62f, 0, -1.7f), Quaternion.identity);
         Destroy(upPopup, 1.5f);
         Singleton<SoundManager>.GetInstance().MakeFriendUpSound();
     }
     public void sorceressLevelUp()
     {
         Singleton<MyStatusSC>.GetInstance().addSorceressLevel();
-        GameObject upPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_LevelUp"), new Vector3(-1.38f,0.235f,-0.48f), Quaternion.identity);
+        GameObject upPopup = Instantiate((GameObject)Resources.Load("Effect_LevelUp"), new Vector3(-1.38f,0.235f,-0.48f), Quaternion.identity);
         Destroy(upPopup, 1.5f);
         Singleton<SoundManager>.GetInstance().MakeFriendUpSound();
     }
     public void barbarianLevelUp()
     {
         Singleton<MyStatusSC>.GetInstance().addBarbarianLevel();
-        GameObject upPopup = (GameObject)Instantiate((GameObject)Resources.Load("Effect_LevelUp"), new Vector3(-0.73f, 0, -1.76f), Quaternion.identity);
+        GameObject upPopup = Instantiate((GameObject)Resources.Load("Effect_LevelUp"), new Vector3(-0.73f, 0, -1.76f), Quaternion.identity);
         Destroy(upPopup, 1.5f);
         Singleton<SoundManager>.GetInstance().MakeFriendUpSound();
     }

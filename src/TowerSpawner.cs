@@ -18,7 +18,7 @@ public class TowerSpawner : Singleton<TowerSpawner> {
 	public void selectSmallMons()
 	{
 		// The upper bound is exclusive: 0 to Length-1.
-		newRandomMon = Random.Range(0, (int)smallMons.Length); // 배열의 갯수만큼 랜덤숫자만들기
+		newRandomMon = Random.Range(0, smallMons.Length); // 배열의 갯수만큼 랜덤숫자만들기
 		// Re-roll only when there is a choice; with a single monster the repeat is allowed,
 		// otherwise this would recurse forever.
 		if (smallMons.Length > 1 && newRandomMon == lastRandomMon) // 만약 현재 생성될 도형이 이전에 생성된 도형과 같다면
@@ -31,7 +31,7 @@ public class TowerSpawner : Singleton<TowerSpawner> {
 	}
 
 	public void instantiateSmallMons()	{
-		monsters = Instantiate(smallMons[newRandomMon], spawnerPosition.transform.position, spawnerPosition.transform.rotation) as GameObject;
+		monsters = Instantiate(smallMons[newRandomMon], spawnerPosition.transform.position, spawnerPosition.transform.rotation);
 
 		lastRandomMon = newRandomMon; // 지금 생성된 도형을 이전도형으로 지정
 		// Persisting the index keeps the no-repeat rule across scene loads.
