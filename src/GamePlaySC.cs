@@ -1258,8 +1258,8 @@ public class GamePlaySC : Singleton<GamePlaySC>
         TimeManager.skill02RemainTime += 0.1f;
         Singleton<SoundManager>.GetInstance().MakeAddSkillTimeSound();
         addSkillTimeEffect02.GetComponent<UIPlayTween>().Play(true);
-        GameObject effectAddSkillTimeText01 = Instantiate(Resources.Load("Effect_SkillTimeText02"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        Destroy(effectAddSkillTimeText01, 0.5f);
+        GameObject effectAddSkillTimeText02 = Instantiate(Resources.Load("Effect_SkillTimeText02"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        Destroy(effectAddSkillTimeText02, 0.5f);
     }
 
     public void addSkill03Time()
@@ -1267,8 +1267,8 @@ public class GamePlaySC : Singleton<GamePlaySC>
         TimeManager.skill03RemainTime += 0.1f;
         Singleton<SoundManager>.GetInstance().MakeAddSkillTimeSound();
         addSkillTimeEffect03.GetComponent<UIPlayTween>().Play(true);
-        GameObject effectAddSkillTimeText01 = Instantiate(Resources.Load("Effect_SkillTimeText03"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        Destroy(effectAddSkillTimeText01, 0.5f);
+        GameObject effectAddSkillTimeText03 = Instantiate(Resources.Load("Effect_SkillTimeText03"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        Destroy(effectAddSkillTimeText03, 0.5f);
     }
 
     public void addSkill04Time()
@@ -1276,8 +1276,8 @@ public class GamePlaySC : Singleton<GamePlaySC>
         TimeManager.skill04RemainTime += 0.1f;
         Singleton<SoundManager>.GetInstance().MakeAddSkillTimeSound();
         addSkillTimeEffect04.GetComponent<UIPlayTween>().Play(true);
-        GameObject effectAddSkillTimeText01 = Instantiate(Resources.Load("Effect_SkillTimeText04"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        Destroy(effectAddSkillTimeText01, 0.5f);
+        GameObject effectAddSkillTimeText04 = Instantiate(Resources.Load("Effect_SkillTimeText04"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        Destroy(effectAddSkillTimeText04, 0.5f);
     }
 
     //AttackActions
@@ -1597,8 +1597,8 @@ public class GamePlaySC : Singleton<GamePlaySC>
 
     public void catchKeyMon()
     {
-        GameObject effectKEyMonKey = Instantiate(Resources.Load("Effect_KeyMonKey"), KeyMonSpawnPosition.transform.position, Quaternion.identity) as GameObject;
-        Destroy(effectKEyMonKey, 1.5f);
+        GameObject effectKeyMonKey = Instantiate(Resources.Load("Effect_KeyMonKey"), KeyMonSpawnPosition.transform.position, Quaternion.identity) as GameObject;
+        Destroy(effectKeyMonKey, 1.5f);
         Singleton<SoundManager>.GetInstance().MakeDropCoinSound();
         GameObject effectTextCoin100 = Instantiate(Resources.Load("Effect_TextCoin100"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         Destroy(effectTextCoin100, 1.1f);

@@ -1133,23 +1133,23 @@ public class MainSceneSC : Singleton<MainSceneSC>
     {
         // Turns a cooldown in seconds into m:ss:mmm. For example, 75.25 gives minutes 1, seconds
         // 15 and milliseconds 250, shown as "1:15:250".
-        int toggleMinute1 = Mathf.FloorToInt(MyStatusSC.coolTime1 / 60); ;
-        int toggleSecond1 = Mathf.FloorToInt(MyStatusSC.coolTime1 % 60);
-        float toggleMilisecond1 = Mathf.FloorToInt((MyStatusSC.coolTime1 * 1000) % 1000);
-        string formatedTime1 = string.Format("{0:0}:{1:00}:{2:000}", toggleMinute1, toggleSecond1, toggleMilisecond1);
+        int minute1 = Mathf.FloorToInt(MyStatusSC.coolTime1 / 60);
+        int second1 = Mathf.FloorToInt(MyStatusSC.coolTime1 % 60);
+        float millisecond1 = Mathf.FloorToInt((MyStatusSC.coolTime1 * 1000) % 1000);
+        string formatedTime1 = string.Format("{0:0}:{1:00}:{2:000}", minute1, second1, millisecond1);
 
-        int toggleMinute2 = Mathf.FloorToInt(MyStatusSC.coolTime2 / 60); ;
-        int toggleSecond2 = Mathf.FloorToInt(MyStatusSC.coolTime2 % 60);
-        float toggleMilisecond2 = Mathf.FloorToInt((MyStatusSC.coolTime2 * 1000) % 1000);
-        string formatedTime2 = string.Format("{0:0}:{1:00}:{2:000}", toggleMinute2, toggleSecond2, toggleMilisecond2);
-        int toggleMinute3 = Mathf.FloorToInt(MyStatusSC.coolTime3 / 60); ;
-        int toggleSecond3 = Mathf.FloorToInt(MyStatusSC.coolTime3 % 60);
-        float toggleMilisecond3 = Mathf.FloorToInt((MyStatusSC.coolTime3 * 1000) % 1000);
-        string formatedTime3 = string.Format("{0:0}:{1:00}:{2:000}", toggleMinute3, toggleSecond3, toggleMilisecond3);
-        int toggleMinute4 = Mathf.FloorToInt(MyStatusSC.coolTime4 / 60); ;
-        int toggleSecond4 = Mathf.FloorToInt(MyStatusSC.coolTime4 % 60);
-        float toggleMilisecond4 = Mathf.FloorToInt((MyStatusSC.coolTime4 * 1000) % 1000);
-        string formatedTime4 = string.Format("{0:0}:{1:00}:{2:000}", toggleMinute4, toggleSecond4, toggleMilisecond4);
+        int minute2 = Mathf.FloorToInt(MyStatusSC.coolTime2 / 60);
+        int second2 = Mathf.FloorToInt(MyStatusSC.coolTime2 % 60);
+        float millisecond2 = Mathf.FloorToInt((MyStatusSC.coolTime2 * 1000) % 1000);
+        string formatedTime2 = string.Format("{0:0}:{1:00}:{2:000}", minute2, second2, millisecond2);
+        int minute3 = Mathf.FloorToInt(MyStatusSC.coolTime3 / 60);
+        int second3 = Mathf.FloorToInt(MyStatusSC.coolTime3 % 60);
+        float millisecond3 = Mathf.FloorToInt((MyStatusSC.coolTime3 * 1000) % 1000);
+        string formatedTime3 = string.Format("{0:0}:{1:00}:{2:000}", minute3, second3, millisecond3);
+        int minute4 = Mathf.FloorToInt(MyStatusSC.coolTime4 / 60);
+        int second4 = Mathf.FloorToInt(MyStatusSC.coolTime4 % 60);
+        float millisecond4 = Mathf.FloorToInt((MyStatusSC.coolTime4 * 1000) % 1000);
+        string formatedTime4 = string.Format("{0:0}:{1:00}:{2:000}", minute4, second4, millisecond4);
 
         mainLevelTxt.text = "" + MyStatusSC.myLevel;
         mainStrTxt.text = "" + MyStatusSC.myStr;

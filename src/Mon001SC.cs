@@ -104,16 +104,16 @@ public class Mon001SC : Singleton<Mon001SC>
         if (floorNumber == 1 || floorNumber == 2 || floorNumber == 3)
         {
             startRespawnSmallMons();
-            var deathEffect3 = Instantiate(Resources.Load("Effect_TextCoin20"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-            Destroy(deathEffect3, 1.1f);
+            var coinTextEffect = Instantiate(Resources.Load("Effect_TextCoin20"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+            Destroy(coinTextEffect, 1.1f);
             MyStatusSC.myCoin += 20;
             MyStatusSC.GetInstance().saveMyCoin();
         }
         if (floorNumber == 4 || floorNumber == 5 || floorNumber == 6)
         {
             startRespawnSmallMons();
-            var deathEffect3 = Instantiate(Resources.Load("Effect_TextCoin30"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-            Destroy(deathEffect3, 1.1f);
+            var coinTextEffect = Instantiate(Resources.Load("Effect_TextCoin30"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+            Destroy(coinTextEffect, 1.1f);
             MyStatusSC.myCoin += 30;
             MyStatusSC.GetInstance().saveMyCoin();
 
@@ -121,16 +121,16 @@ public class Mon001SC : Singleton<Mon001SC>
         if (floorNumber == 7 || floorNumber == 8 || floorNumber == 9)
         {
             startRespawnSmallMons();
-            var deathEffect3 = Instantiate(Resources.Load("Effect_TextCoin50"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-            Destroy(deathEffect3, 1.1f);
+            var coinTextEffect = Instantiate(Resources.Load("Effect_TextCoin50"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+            Destroy(coinTextEffect, 1.1f);
             MyStatusSC.myCoin += 50;
             MyStatusSC.GetInstance().saveMyCoin();
         }
         if (floorNumber == 10)
         {
             startRespawnSmallMons();
-            var deathEffect3 = Instantiate(Resources.Load("Effect_TextCoin100"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-            Destroy(deathEffect3, 1.1f);
+            var coinTextEffect = Instantiate(Resources.Load("Effect_TextCoin100"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+            Destroy(coinTextEffect, 1.1f);
             MyStatusSC.myCoin += 100;
             MyStatusSC.GetInstance().saveMyCoin();
         }
@@ -150,8 +150,8 @@ public class Mon001SC : Singleton<Mon001SC>
     {
         // Freezes the pose for the smoke effect; deleteMon removes the object later.
         anim.enabled = false;
-        var deathEffect3 = Instantiate(Resources.Load("Effect_Smoke"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        Destroy(deathEffect3, 1.2f);
+        var smokeEffect = Instantiate(Resources.Load("Effect_Smoke"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        Destroy(smokeEffect, 1.2f);
         SoundManager.GetInstance().MakeMonDeathSound();
         checkFloorNumber();
     }

@@ -131,8 +131,8 @@ public class TowerMonSC : Singleton<TowerMonSC>
 
         // Effects spawn at the world origin, not at the monster's position, and destroy themselves
         // after about a second.
-        GameObject myEffectYak = Instantiate(Resources.Load("Effect_Smoke"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        Destroy(myEffectYak, 1.2f);
+        GameObject mySmokeEffect = Instantiate(Resources.Load("Effect_Smoke"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
+        Destroy(mySmokeEffect, 1.2f);
         SoundManager.GetInstance().MakeMonDeathSound();
         GameObject myRewardCoinEffect = Instantiate(Resources.Load("Effect_Coin1000"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         Destroy(myRewardCoinEffect, 1.1f);
