@@ -23,7 +23,7 @@ public class LeaderBoardSC : Singleton<LeaderBoardSC> {
 
 	}
 
-	private void ProcessAuthentiation(bool success){
+	private void ProcessAuthentication(bool success){
 
 		//スタートボタンを表示
 		Singleton<TitleSC>.GetInstance().showStartbutton();
@@ -38,7 +38,7 @@ public class LeaderBoardSC : Singleton<LeaderBoardSC> {
 	}
 
 
-	private void AuthonicatePlayer(){
+	private void AuthenticatePlayer(){
 
 		//enable debug information 
 		PlayGamesPlatform.DebugLogEnabled = true;
@@ -47,7 +47,7 @@ public class LeaderBoardSC : Singleton<LeaderBoardSC> {
 		//Authenticate
 		if(!Social.localUser.authenticated){
 			//not login -> login
-			Social.Active.localUser.Authenticate(ProcessAuthentiation);
+			Social.Active.localUser.Authenticate(ProcessAuthentication);
 			Debug.Log("Login Process ...");
 		}
 	}
@@ -103,7 +103,7 @@ public class LeaderBoardSC : Singleton<LeaderBoardSC> {
 		
 		DontDestroyOnLoad(gameObject);
 		//プレイヤーのサイン
-		AuthonicatePlayer();
+		AuthenticatePlayer();
 		
 	}
 	
