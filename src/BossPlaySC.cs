@@ -40,7 +40,7 @@ public class BossPlaySC : Singleton<BossPlaySC> {
     public static bool isFieldClear = false;
     bool isQuitPopup = false, isPaymentPopup = false, isFailPopup = false, isAdPopup = false, isNoAdPopup = false;
     public static bool spendS4 = false;
-    System.Action myUpdate = () => {}; // 초기화.
+    System.Action chosenAttack = () => {}; // 초기화.
 
     System.Action[] attackActions;
     int rand, lastrand;
@@ -61,8 +61,8 @@ public class BossPlaySC : Singleton<BossPlaySC> {
                 // window is refused. Update clears it again right after, unless fever or power-up
                 // is active.
                 normalAttackOn();
-                myUpdate = attackActions[rand];
-                myUpdate();
+                chosenAttack = attackActions[rand];
+                chosenAttack();
                 lastrand = rand; // 이 후에 마지막 주사위를 갱신시켜 도는 상황
             }
         }

@@ -9,7 +9,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class GamePlaySC : Singleton<GamePlaySC>
 {
-    private System.Action myUpdate = delegate { };
+    private System.Action chosenAttack = delegate { };
     private Action[] attackActions;
     private int rand;
     private int lastrand;
@@ -757,8 +757,8 @@ public class GamePlaySC : Singleton<GamePlaySC>
             else
             {
                 normalAttackOn();
-                myUpdate = attackActions[rand];
-                myUpdate();
+                chosenAttack = attackActions[rand];
+                chosenAttack();
                 lastrand = rand;
             }
         }

@@ -164,7 +164,7 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 	private Action[] attackActions;
 	private int rand;
 	private int lastrand;
-	Action myUpdate = () => { };
+	Action chosenAttack = () => { };
 
 	public static bool isFieldClear;
 
@@ -193,8 +193,8 @@ public class TowerPlaySC : Singleton<TowerPlaySC>
 		else
 			{
 			normalAttackOn();
-			myUpdate = attackActions[rand];
-			myUpdate();
+			chosenAttack = attackActions[rand];
+			chosenAttack();
 			lastrand = rand;
 			}
 	}
